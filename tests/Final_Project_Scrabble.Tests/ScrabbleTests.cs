@@ -1,0 +1,163 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using Final_Project_Scrabble.Properties;
+using Xunit;
+
+namespace Final_Project_Scrabble.Tests
+{
+    /// <summary>
+    /// The rules, driven the way ScrabbleForm drives Scrabble: one Draw, tiles placed with Click,
+    /// and each accepted turn formed with FormWord before its lists are emptied.
+    /// </summary>
+    public class ScrabbleTests
+    {
+        internal static Scrabble NewGame()
+        {
+            Scrabble game = new Scrabble(new List<string> { "Ann", "Bob", "Cy", "" });
+            using (Bitmap board = new Bitmap(301, 301))
+            using (Graphics g = Graphics.FromImage(board))
+                game.Draw(g);
+            return game;
+        }
+
+        internal static void Place(Scrabble game, string letter, int score, int row, int col)
+        {
+            game.currentLetter = new Letter(letter, score, Resources.atile);
+            game.Click(new Point(col * 20 + 10, row * 20 + 10));
+        }
+
+        internal static List<Letter> EndTurn(Scrabble game)
+        {
+            List<Letter> word = game.FormWord();
+            game.tileLocations = new List<Point>();
+            game.currentTurnNumber++;
+            return word;
+        }
+
+        [Fact]
+        public void NewBagHolds100TilesWithImagesAndARackTakesSeven()
+        {
+            LetterBag bag = new LetterBag();
+
+            Assert.Equal(100, bag.letters.Count);
+            Assert.All(bag.letters, l => Assert.NotNull(l.tileImage));
+            Assert.Equal(7, bag.GetListFromBag().Count);
+            Assert.Equal(93, bag.letters.Count);
+        }
+
+        [Fact]
+        public void DrawPutsAPlacedTilesImageInItsCell()
+        {
+            Scrabble game = NewGame();
+            Place(game, "c", 3, 7, 7);
+
+            using (Bitmap board = new Bitmap(301, 301))
+            {
+                using (Graphics g = Graphics.FromImage(board))
+                    game.Draw(g);
+                Assert.Equal(Resources.ctile.GetPixel(10, 10).ToArgb(), board.GetPixel(150, 150).ToArgb());
+                Assert.Equal(0, board.GetPixel(130, 150).A);
+            }
+        }
+
+        [Fact]
+        public void FirstWordMustCoverTheCentre()
+        {
+            Scrabble game = NewGame();
+            Place(game, "a", 1, 7, 8);
+            Place(game, "t", 1, 7, 9);
+            Assert.False(game.FirstTileValidTilePlacement());
+
+            Place(game, "c", 3, 7, 7);
+            Assert.True(game.FirstTileValidTilePlacement());
+        }
+
+        [Fact]
+        public void DiagonalOrGappedPlacementIsRefused()
+        {
+            Scrabble game = NewGame();
+            Place(game, "c", 3, 7, 7);
+            Place(game, "a", 1, 8, 8);
+            Assert.False(game.ValidTilePlacement());
+
+            game.RecallTiles();
+            Place(game, "c", 3, 7, 7);
+            Place(game, "t", 1, 7, 9);
+            Assert.False(game.ValidTilePlacement());
+
+            Place(game, "a", 1, 7, 8);
+            Assert.True(game.ValidTilePlacement());
+        }
+
+        [Fact]
+        public void LaterWordMustTouchAnEarlierTile()
+        {
+            Scrabble game = NewGame();
+            Place(game, "c", 3, 7, 7);
+            Place(game, "a", 1, 7, 8);
+            EndTurn(game);
+
+            Place(game, "o", 1, 2, 2);
+            Place(game, "x", 8, 2, 3);
+            Assert.False(game.ValidTilePlacement());
+
+            game.RecallTiles();
+            Place(game, "o", 1, 8, 8);
+            Place(game, "x", 8, 9, 8);
+            Assert.True(game.ValidTilePlacement());
+        }
+
+        [Fact]
+        public void ClickOnATakenCellThrows()
+        {
+            Scrabble game = NewGame();
+            Place(game, "c", 3, 7, 7);
+
+            Assert.Throws<FormatException>(() => Place(game, "a", 1, 7, 7));
+        }
+
+        [Fact]
+        public void FormWordTakesInEarlierTilesAtBothEnds()
+        {
+            Scrabble game = NewGame();
+            Place(game, "s", 1, 7, 5);
+            Place(game, "t", 1, 7, 9);
+            game.tileLocations = new List<Point>();
+            Place(game, "r", 1, 7, 8);
+            Place(game, "t", 1, 7, 6);
+            Place(game, "a", 1, 7, 7);
+
+            Word word = new Word(game.FormWord());
+
+            Assert.Equal("start", word.GetLetters());
+            Assert.Equal(5, word.GetScore());
+        }
+
+        [Fact]
+        public void TurnGoesRoundTheSeatedPlayers()
+        {
+            Scrabble game = NewGame();
+            List<string> order = new List<string>();
+            for (int i = 0; i < 4; i++)
+            {
+                order.Add(game.CurrentPlayer.name);
+                game.ChangeCurrentPlayer();
+            }
+
+            Assert.Equal(new List<string> { "Ann", "Bob", "Cy", "Ann" }, order);
+        }
+
+        [Fact]
+        public void BlankBecomesTheChosenLetterWorthNothing()
+        {
+            LetterBag bag = new LetterBag();
+            Letter q = bag.GetWildTileLetter("Q");
+
+            Assert.Equal("q", q.letter);
+            Assert.Equal(0, q.score);
+            Assert.Throws<ArgumentException>(() => bag.GetWildTileLetter(""));
+            Assert.Throws<ArgumentException>(() => bag.GetWildTileLetter("ab"));
+        }
+    }
+}

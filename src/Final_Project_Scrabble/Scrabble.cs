@@ -140,8 +140,8 @@ namespace Final_Project_Scrabble
 
         /// <summary>
         /// Checks that this turn's tiles share one row or one column, leave no gaps, and touch
-        /// earlier tiles after turn 1. Needs at least one placed tile, and neighbour lookups on the
-        /// board edge can throw IndexOutOfRangeException.
+        /// earlier tiles after turn 1. Needs at least one placed tile; a neighbour past the board's
+        /// edge counts as empty.
         /// </summary>
         public bool ValidTilePlacement()
         {
@@ -152,13 +152,13 @@ namespace Final_Project_Scrabble
             // A single tile takes its direction from whichever neighbour is occupied.
             if (tileLocations.Count == 1)
             {
-                if (tiles[tileLocations[0].X + 1, tileLocations[0].Y] != null)
+                if (TileAt(tileLocations[0].X + 1, tileLocations[0].Y) != null)
                     comparison = "same col";
-                else if (tiles[tileLocations[0].X - 1, tileLocations[0].Y] != null)
+                else if (TileAt(tileLocations[0].X - 1, tileLocations[0].Y) != null)
                     comparison = "same col";
-                else if (tiles[tileLocations[0].X, tileLocations[0].Y - 1] != null)
+                else if (TileAt(tileLocations[0].X, tileLocations[0].Y - 1) != null)
                     comparison = "same row";
-                else if (tiles[tileLocations[0].X, tileLocations[0].Y + 1] != null)
+                else if (TileAt(tileLocations[0].X, tileLocations[0].Y + 1) != null)
                     comparison = "same row";
                 else
                 {
@@ -168,7 +168,7 @@ namespace Final_Project_Scrabble
                         {
                             for (int i = 0; i < tileLocationsArchive.Count; i++)
                             {
-                                if (tiles[tileLocationsArchive[i].X, tileLocationsArchive[i].Y + 1] == tiles[p.X, p.Y] || tiles[tileLocationsArchive[i].X - 1, tileLocationsArchive[i].Y] == tiles[p.X, p.Y] || tiles[tileLocationsArchive[i].X, tileLocationsArchive[i].Y - 1] == tiles[p.X, p.Y] || tiles[tileLocationsArchive[i].X + 1, tileLocationsArchive[i].Y] == tiles[p.X, p.Y])
+                                if (TileAt(tileLocationsArchive[i].X, tileLocationsArchive[i].Y + 1) == tiles[p.X, p.Y] || TileAt(tileLocationsArchive[i].X - 1, tileLocationsArchive[i].Y) == tiles[p.X, p.Y] || TileAt(tileLocationsArchive[i].X, tileLocationsArchive[i].Y - 1) == tiles[p.X, p.Y] || TileAt(tileLocationsArchive[i].X + 1, tileLocationsArchive[i].Y) == tiles[p.X, p.Y])
                                     return true;
                             }
                         }
@@ -256,7 +256,7 @@ namespace Final_Project_Scrabble
                 {
                     for (int i = 0; i < tileLocationsArchive.Count; i++)
                     {
-                        if (tiles[tileLocationsArchive[i].X, tileLocationsArchive[i].Y + 1] == tiles[p.X, p.Y] || tiles[tileLocationsArchive[i].X - 1, tileLocationsArchive[i].Y] == tiles[p.X, p.Y] || tiles[tileLocationsArchive[i].X, tileLocationsArchive[i].Y - 1] == tiles[p.X, p.Y] || tiles[tileLocationsArchive[i].X + 1, tileLocationsArchive[i].Y] == tiles[p.X, p.Y])
+                        if (TileAt(tileLocationsArchive[i].X, tileLocationsArchive[i].Y + 1) == tiles[p.X, p.Y] || TileAt(tileLocationsArchive[i].X - 1, tileLocationsArchive[i].Y) == tiles[p.X, p.Y] || TileAt(tileLocationsArchive[i].X, tileLocationsArchive[i].Y - 1) == tiles[p.X, p.Y] || TileAt(tileLocationsArchive[i].X + 1, tileLocationsArchive[i].Y) == tiles[p.X, p.Y])
                             return true;
                     }
                 }
@@ -297,13 +297,13 @@ namespace Final_Project_Scrabble
 
             if (tileLocations.Count == 1)
             {
-                if (tiles[tileLocations[0].X + 1, tileLocations[0].Y] != null)
+                if (TileAt(tileLocations[0].X + 1, tileLocations[0].Y) != null)
                     comparison = "same col";
-                else if (tiles[tileLocations[0].X, tileLocations[0].Y - 1] != null)
+                else if (TileAt(tileLocations[0].X, tileLocations[0].Y - 1) != null)
                     comparison = "same row";
-                else if (tiles[tileLocations[0].X - 1, tileLocations[0].Y] != null)
+                else if (TileAt(tileLocations[0].X - 1, tileLocations[0].Y) != null)
                     comparison = "same col";
-                else if (tiles[tileLocations[0].X, tileLocations[0].Y + 1] != null)
+                else if (TileAt(tileLocations[0].X, tileLocations[0].Y + 1) != null)
                     comparison = "same row";
                 else
                 {
@@ -353,63 +353,31 @@ namespace Final_Project_Scrabble
             {
                 if (comparison == "same col")
                 {
-                    try
+                    if (IsThereATileAbove(lowestRow, value))
                     {
-                        if (IsThereATileAbove(lowestRow, value))
-                        {
-                            lowestRow++;
-                        }
-                        else if (IsThereATileBelow(lowestColumn, value))
-                        {
-                            lowestColumn--;
-                        }
-                        else
-                            done = true;
-
-
+                        lowestRow++;
                     }
-                    catch (IndexOutOfRangeException)
+                    else if (IsThereATileBelow(lowestColumn, value))
                     {
-                        if (lowestRow == 13)
-                        {
-                            lowestRow = 14;
-                        }
-                        else
-                        {
-                            lowestColumn = 0;
-                        }
+                        lowestColumn--;
+                    }
+                    else
                         done = true;
-                    }
                 }
                 else
                 {
-                    try
+                    if (IsThereATileToTheRight(value2, highestRow))
                     {
-                        if (IsThereATileToTheRight(value2, highestRow))
-                        {
 
-                            highestRow++;
-                        }
-                        else if (IsThereATileToTheLeft(value2, highestColumn))
-                        {
-
-                            highestColumn--;
-                        }
-                        else
-                            done = true;
+                        highestRow++;
                     }
-                    catch (IndexOutOfRangeException)
+                    else if (IsThereATileToTheLeft(value2, highestColumn))
                     {
-                        if (highestRow == 13)
-                        {
-                            highestRow = 14;
-                        }
-                        else
-                        {
-                            highestColumn = 0;
-                        }
+
+                        highestColumn--;
+                    }
+                    else
                         done = true;
-                    }
                 }
             }
 
@@ -443,30 +411,40 @@ namespace Final_Project_Scrabble
         }
 
         /// <summary>
-        /// These four probes index one cell past the given position with no bounds check. FormWord
-        /// relies on the exception they raise at the board edge.
+        /// Reads a board cell. A cell past the board's edge counts as empty.
+        /// </summary>
+        private Letter TileAt(int row, int col)
+        {
+            if (row < 0 || row >= rows || col < 0 || col >= cols)
+                return null;
+            return tiles[row, col];
+        }
+
+        /// <summary>
+        /// These four probes look one cell past the given position; past the board's edge they
+        /// find no tile, so FormWord stops a word there.
         /// </summary>
         public bool IsThereATileAbove(int highestRow, int column)
         {
-            if (tiles[highestRow + 1, column] != null)
+            if (TileAt(highestRow + 1, column) != null)
                 return true;
             return false;
         }
         public bool IsThereATileBelow(int lowestRow, int column)
         {
-            if (tiles[lowestRow - 1, column] != null)
+            if (TileAt(lowestRow - 1, column) != null)
                 return true;
             return false;
         }
         public bool IsThereATileToTheRight(int row, int highestColumn)
         {
-            if (tiles[row, highestColumn + 1] != null)
+            if (TileAt(row, highestColumn + 1) != null)
                 return true;
             return false;
         }
         public bool IsThereATileToTheLeft(int row, int lowestColumn)
         {
-            if (tiles[row, lowestColumn - 1] != null)
+            if (TileAt(row, lowestColumn - 1) != null)
                 return true;
             return false;
         }

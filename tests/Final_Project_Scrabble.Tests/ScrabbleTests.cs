@@ -159,5 +159,77 @@ namespace Final_Project_Scrabble.Tests
             Assert.Throws<ArgumentException>(() => bag.GetWildTileLetter(""));
             Assert.Throws<ArgumentException>(() => bag.GetWildTileLetter("ab"));
         }
+
+        /// <summary>
+        /// Turn 1 plays "cat" on row 7, columns 7 to 9; turn 2 runs "toasters" down column 9 from
+        /// that t to the last row.
+        /// </summary>
+        private static Scrabble GameWithAWordToTheLastRow(out List<Letter> word)
+        {
+            Scrabble game = NewGame();
+            Place(game, "c", 3, 7, 7);
+            Place(game, "a", 1, 7, 8);
+            Place(game, "t", 1, 7, 9);
+            EndTurn(game);
+            string rest = "oasters";
+            for (int i = 0; i < rest.Length; i++)
+                Place(game, rest[i].ToString(), 1, 8 + i, 9);
+            word = EndTurn(game);
+            return game;
+        }
+
+        [Fact]
+        public void WordRunningToAnEdgeIsFormedFromItsRealEnds()
+        {
+            List<Letter> down;
+            GameWithAWordToTheLastRow(out down);
+            Assert.Equal("toasters", new Word(down).GetLetters());
+            Assert.Equal(8, new Word(down).GetScore());
+
+            Scrabble game = NewGame();
+            Place(game, "c", 3, 7, 7);
+            Place(game, "a", 1, 7, 8);
+            Place(game, "t", 1, 7, 9);
+            EndTurn(game);
+            Place(game, "y", 4, 7, 14);
+            Place(game, "e", 1, 7, 10);
+            Place(game, "g", 2, 7, 11);
+            Place(game, "o", 1, 7, 12);
+            Place(game, "r", 1, 7, 13);
+            Word across = new Word(EndTurn(game));
+            Assert.Equal("category", across.GetLetters());
+            Assert.Equal(14, across.GetScore());
+        }
+
+        [Fact]
+        public void SingleTileOnAnEdgeIsJudged()
+        {
+            List<Letter> word;
+            Scrabble game = GameWithAWordToTheLastRow(out word);
+
+            Place(game, "a", 1, 14, 10);
+            Assert.True(game.ValidTilePlacement());
+            Assert.Equal("sa", new Word(game.FormWord()).GetLetters());
+        }
+
+        [Fact]
+        public void MoveAfterATileOnAnEdgeIsJudgedByTouch()
+        {
+            List<Letter> word;
+            Scrabble game = GameWithAWordToTheLastRow(out word);
+
+            Place(game, "o", 1, 5, 7);
+            Place(game, "r", 1, 6, 7);
+            Assert.True(game.ValidTilePlacement());
+
+            game.RecallTiles();
+            Place(game, "o", 1, 2, 2);
+            Place(game, "x", 8, 2, 3);
+            Assert.False(game.ValidTilePlacement());
+
+            game.RecallTiles();
+            Place(game, "x", 8, 0, 0);
+            Assert.False(game.ValidTilePlacement());
+        }
     }
 }

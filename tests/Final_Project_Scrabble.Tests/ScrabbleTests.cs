@@ -21,6 +21,19 @@ namespace Final_Project_Scrabble.Tests
             return game;
         }
 
+        /// <summary>
+        /// A game after turn 1, which played "cat" on row 7, columns 7 to 9.
+        /// </summary>
+        internal static Scrabble GameWithCat()
+        {
+            Scrabble game = NewGame();
+            Place(game, "c", 3, 7, 7);
+            Place(game, "a", 1, 7, 8);
+            Place(game, "t", 1, 7, 9);
+            EndTurn(game);
+            return game;
+        }
+
         internal static void Place(Scrabble game, string letter, int score, int row, int col)
         {
             game.currentLetter = new Letter(letter, score, Resources.atile);
@@ -93,10 +106,7 @@ namespace Final_Project_Scrabble.Tests
         [Fact]
         public void LaterWordMustTouchAnEarlierTile()
         {
-            Scrabble game = NewGame();
-            Place(game, "c", 3, 7, 7);
-            Place(game, "a", 1, 7, 8);
-            EndTurn(game);
+            Scrabble game = GameWithCat();
 
             Place(game, "o", 1, 2, 2);
             Place(game, "x", 8, 2, 3);
@@ -161,16 +171,11 @@ namespace Final_Project_Scrabble.Tests
         }
 
         /// <summary>
-        /// Turn 1 plays "cat" on row 7, columns 7 to 9; turn 2 runs "toasters" down column 9 from
-        /// that t to the last row.
+        /// After "cat", turn 2 runs "toasters" down column 9 from its t to the last row.
         /// </summary>
         private static Scrabble GameWithAWordToTheLastRow(out List<Letter> word)
         {
-            Scrabble game = NewGame();
-            Place(game, "c", 3, 7, 7);
-            Place(game, "a", 1, 7, 8);
-            Place(game, "t", 1, 7, 9);
-            EndTurn(game);
+            Scrabble game = GameWithCat();
             string rest = "oasters";
             for (int i = 0; i < rest.Length; i++)
                 Place(game, rest[i].ToString(), 1, 8 + i, 9);
@@ -186,11 +191,7 @@ namespace Final_Project_Scrabble.Tests
             Assert.Equal("toasters", new Word(down).GetLetters());
             Assert.Equal(8, new Word(down).GetScore());
 
-            Scrabble game = NewGame();
-            Place(game, "c", 3, 7, 7);
-            Place(game, "a", 1, 7, 8);
-            Place(game, "t", 1, 7, 9);
-            EndTurn(game);
+            Scrabble game = GameWithCat();
             Place(game, "y", 4, 7, 14);
             Place(game, "e", 1, 7, 10);
             Place(game, "g", 2, 7, 11);

@@ -327,8 +327,9 @@ namespace Final_Project_Scrabble
 
             Word word = new Word(scrabble.FormWord());
             Player player = scrabble.CurrentPlayer;
-            player.score += word.GetScore();
-            lblMessage.Text = player.name + " played " + word.GetLetters().ToUpper() + " for " + word.GetScore() + " points.";
+            int points = word.GetScore();
+            player.score += points;
+            lblMessage.Text = player.name + " played " + word.GetLetters().ToUpper() + " for " + points + " points.";
 
             while (player.letters.Count < 7 && scrabble.lbag.letters.Count > 0)
                 player.letters.Add(scrabble.lbag.GetLetterFromBag());

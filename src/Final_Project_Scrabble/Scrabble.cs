@@ -88,7 +88,7 @@ namespace Final_Project_Scrabble
         {
             // Clips all drawing to the board rectangle, which the first DefineGrid call has not
             // yet grown by the extra pixel.
-            g.Clip = new Region(bounds);
+            g.SetClip(bounds);
             DrawGrid(g);
         }
 

@@ -145,8 +145,8 @@ namespace Final_Project_Scrabble
         /// </summary>
         public bool ValidTilePlacement()
         {
-            int value = tileLocations[0].Y;
-            int value2 = tileLocations[0].X;
+            int column = tileLocations[0].Y;
+            int row = tileLocations[0].X;
             string comparison;
 
             // A single tile takes its direction from whichever neighbour is occupied.
@@ -192,39 +192,36 @@ namespace Final_Project_Scrabble
             {
                 if (comparison == "same col")
                 {
-                    if (p.Y != value)
+                    if (p.Y != column)
                         return false;
                 }
                 if (comparison == "same row")
                 {
-                    if (p.X != value2)
+                    if (p.X != row)
                         return false;
                 }
             }
 
-            // The names are reused as a pair of bounds per direction: highestRow/highestColumn are
-            // the max and min column for a row word, and lowestRow/lowestColumn are the max and
-            // min row for a column word.
-            int highestRow = tileLocations[0].Y;
-            int lowestRow = tileLocations[0].X;
-            int highestColumn = tileLocations[0].Y;
-            int lowestColumn = tileLocations[0].X;
+            int lastColumn = tileLocations[0].Y;
+            int lastRow = tileLocations[0].X;
+            int firstColumn = tileLocations[0].Y;
+            int firstRow = tileLocations[0].X;
 
             foreach (Point p in tileLocations)
             {
                 if (comparison == "same row")
                 {
-                    if (p.Y > highestRow)
-                        highestRow = p.Y;
-                    if (p.Y < highestColumn)
-                        highestColumn = p.Y;
+                    if (p.Y > lastColumn)
+                        lastColumn = p.Y;
+                    if (p.Y < firstColumn)
+                        firstColumn = p.Y;
                 }
                 if (comparison == "same col")
                 {
-                    if (p.X > lowestRow)
-                        lowestRow = p.X;
-                    if (p.X < lowestColumn)
-                        lowestColumn = p.X;
+                    if (p.X > lastRow)
+                        lastRow = p.X;
+                    if (p.X < firstRow)
+                        firstRow = p.X;
                 }
             }
 
@@ -232,18 +229,18 @@ namespace Final_Project_Scrabble
             // rejects the move.
             if (comparison == "same col")
             {
-                for (int i = 0; i < lowestRow - lowestColumn; i++)
+                for (int i = 0; i < lastRow - firstRow; i++)
                 {
-                    if (tiles[lowestColumn + i, value] == null)
+                    if (tiles[firstRow + i, column] == null)
                         return false;
                 }
             }
 
             if (comparison == "same row")
             {
-                for (int i = 0; i < highestRow - highestColumn; i++)
+                for (int i = 0; i < lastColumn - firstColumn; i++)
                 {
-                    if (tiles[value2, highestColumn + i] == null)
+                    if (tiles[row, firstColumn + i] == null)
                         return false;
                 }
             }
@@ -291,8 +288,8 @@ namespace Final_Project_Scrabble
         public List<Letter> FormWord()
         {
             wordBeingMade = new List<Letter>();
-            int value = tileLocations[0].Y;
-            int value2 = tileLocations[0].X;
+            int column = tileLocations[0].Y;
+            int row = tileLocations[0].X;
             string comparison;
 
             if (tileLocations.Count == 1)
@@ -323,26 +320,26 @@ namespace Final_Project_Scrabble
                 comparison = "same row";
             }
 
-            int highestRow = tileLocations[0].Y;
-            int lowestRow = tileLocations[0].X;
-            int highestColumn = tileLocations[0].Y;
-            int lowestColumn = tileLocations[0].X;
+            int lastColumn = tileLocations[0].Y;
+            int lastRow = tileLocations[0].X;
+            int firstColumn = tileLocations[0].Y;
+            int firstRow = tileLocations[0].X;
 
             foreach (Point p in tileLocations)
             {
                 if (comparison == "same row")
                 {
-                    if (p.Y > highestRow)
-                        highestRow = p.Y;
-                    if (p.Y < highestColumn)
-                        highestColumn = p.Y;
+                    if (p.Y > lastColumn)
+                        lastColumn = p.Y;
+                    if (p.Y < firstColumn)
+                        firstColumn = p.Y;
                 }
                 if (comparison == "same col")
                 {
-                    if (p.X > lowestRow)
-                        lowestRow = p.X;
-                    if (p.X < lowestColumn)
-                        lowestColumn = p.X;
+                    if (p.X > lastRow)
+                        lastRow = p.X;
+                    if (p.X < firstRow)
+                        firstRow = p.X;
                 }
             }
 
@@ -353,28 +350,28 @@ namespace Final_Project_Scrabble
             {
                 if (comparison == "same col")
                 {
-                    if (IsThereATileAbove(lowestRow, value))
+                    if (IsThereATileAbove(lastRow, column))
                     {
-                        lowestRow++;
+                        lastRow++;
                     }
-                    else if (IsThereATileBelow(lowestColumn, value))
+                    else if (IsThereATileBelow(firstRow, column))
                     {
-                        lowestColumn--;
+                        firstRow--;
                     }
                     else
                         done = true;
                 }
                 else
                 {
-                    if (IsThereATileToTheRight(value2, highestRow))
+                    if (IsThereATileToTheRight(row, lastColumn))
                     {
 
-                        highestRow++;
+                        lastColumn++;
                     }
-                    else if (IsThereATileToTheLeft(value2, highestColumn))
+                    else if (IsThereATileToTheLeft(row, firstColumn))
                     {
 
-                        highestColumn--;
+                        firstColumn--;
                     }
                     else
                         done = true;
@@ -384,16 +381,16 @@ namespace Final_Project_Scrabble
             if (comparison == "same col")
             {
                 // The bounds are inclusive, so rows 3 to 6 give four letters.
-                for (int i = 0; i <= lowestRow - lowestColumn; i++)
+                for (int i = 0; i <= lastRow - firstRow; i++)
                 {
-                    wordBeingMade.Add(tiles[lowestColumn + i, value]);
+                    wordBeingMade.Add(tiles[firstRow + i, column]);
                 }
             }
             else
             {
-                for (int i = 0; i <= highestRow - highestColumn; i++)
+                for (int i = 0; i <= lastColumn - firstColumn; i++)
                 {
-                    wordBeingMade.Add(tiles[value2, highestColumn + i]);
+                    wordBeingMade.Add(tiles[row, firstColumn + i]);
                 }
             }
             foreach (Point p in tileLocations)

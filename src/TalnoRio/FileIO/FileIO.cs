@@ -50,7 +50,7 @@ namespace TalnoRio.FileIO
             string line;
             // A data line equal to the terminator would end the record early, so data must never
             // contain that text.
-            while ((line = sr.ReadLine()) != "<<<<<>>>>>")
+            while ((line = sr.ReadLine()) != FileRecord.EOR)
             {
                 // A file that ends inside a record is treated as corrupt instead of returning a
                 // partial record.
@@ -89,7 +89,7 @@ namespace TalnoRio.FileIO
             foreach (string s in r.Data)
                 sw.WriteLine(s);
 
-            sw.WriteLine("<<<<<>>>>>");
+            sw.WriteLine(FileRecord.EOR);
         }
     }
 }

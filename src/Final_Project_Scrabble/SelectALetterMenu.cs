@@ -11,7 +11,7 @@ namespace Final_Project_Scrabble
     public class SelectALetterMenu : Form
     {
         private System.ComponentModel.IContainer components = null;
-        private ListBox numSelectALetter;
+        private ListBox lstSelectALetter;
         private Label lblSelectALetter;
         private Button btnCancel;
         private Button btnUseSelectedLetter;
@@ -22,7 +22,7 @@ namespace Final_Project_Scrabble
         {
             InitializeComponent();
             // Preselects "A", so SelectedItem is never null when the use button is pressed.
-            numSelectALetter.SelectedIndex = 0;
+            lstSelectALetter.SelectedIndex = 0;
         }
 
         protected override void Dispose(bool disposing)
@@ -36,22 +36,22 @@ namespace Final_Project_Scrabble
 
         private void InitializeComponent()
         {
-            this.numSelectALetter = new ListBox();
+            this.lstSelectALetter = new ListBox();
             this.lblSelectALetter = new Label();
             this.btnCancel = new Button();
             this.btnUseSelectedLetter = new Button();
             this.SuspendLayout();
             // 
-            // numSelectALetter
+            // lstSelectALetter
             // 
-            this.numSelectALetter.FormattingEnabled = true;
-            this.numSelectALetter.Items.AddRange(new object[] {
+            this.lstSelectALetter.FormattingEnabled = true;
+            this.lstSelectALetter.Items.AddRange(new object[] {
                 "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M",
                 "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z"});
-            this.numSelectALetter.Location = new Point(163, 12);
-            this.numSelectALetter.Name = "numSelectALetter";
-            this.numSelectALetter.Size = new Size(37, 121);
-            this.numSelectALetter.TabIndex = 0;
+            this.lstSelectALetter.Location = new Point(163, 12);
+            this.lstSelectALetter.Name = "lstSelectALetter";
+            this.lstSelectALetter.Size = new Size(37, 121);
+            this.lstSelectALetter.TabIndex = 0;
             // 
             // lblSelectALetter
             // 
@@ -91,7 +91,7 @@ namespace Final_Project_Scrabble
             this.Controls.Add(this.btnUseSelectedLetter);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.lblSelectALetter);
-            this.Controls.Add(this.numSelectALetter);
+            this.Controls.Add(this.lstSelectALetter);
             this.FormBorderStyle = FormBorderStyle.Fixed3D;
             this.MaximizeBox = false;
             this.Name = "SelectALetterMenu";
@@ -102,7 +102,7 @@ namespace Final_Project_Scrabble
 
         private void btnUseSelectedLetter_Click(object sender, EventArgs e)
         {
-            selectedLetter = numSelectALetter.SelectedItem.ToString();
+            selectedLetter = lstSelectALetter.SelectedItem.ToString();
             // Hide rather than Close keeps the form and its selectedLetter readable afterwards.
             this.Hide();
         }

@@ -114,7 +114,7 @@ namespace Final_Project_Scrabble
             // lblTurn
             // 
             this.lblTurn.AutoSize = true;
-            this.lblTurn.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.lblTurn.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.lblTurn.Location = new Point(330, 172);
             this.lblTurn.Name = "lblTurn";
             this.lblTurn.Size = new Size(0, 18);

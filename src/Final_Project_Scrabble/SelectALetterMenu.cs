@@ -56,7 +56,7 @@ namespace Final_Project_Scrabble
             // lblSelectALetter
             // 
             this.lblSelectALetter.AutoSize = true;
-            this.lblSelectALetter.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.lblSelectALetter.Font = new Font("Microsoft Sans Serif", 11.25F, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.lblSelectALetter.Location = new Point(12, 12);
             this.lblSelectALetter.Name = "lblSelectALetter";
             this.lblSelectALetter.Size = new Size(130, 36);

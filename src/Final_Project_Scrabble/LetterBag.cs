@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Final_Project_Scrabble;
 using TalnoRio.FileIO;
 using Final_Project_Scrabble.Properties;
 

@@ -1,9 +1,5 @@
 using System;
-
-
 using System.Windows.Forms;
-using System.Media;
-using Final_Project_Scrabble.Properties;
 
 namespace Final_Project_Scrabble
 {
